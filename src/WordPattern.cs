@@ -1,0 +1,59 @@
+using System;
+using System.Text;
+using QuaneniaSoftware.Text.RegularExpressions;
+
+internal class WordPattern : PatternProviderBase
+{
+	public WordPattern(string key, string description) : base(key, description)
+	{
+	}
+
+	private static string BuildFindPattern(string pattern)
+	{
+		StringBuilder stringBuilder = new StringBuilder();
+		if (char.IsLetter(pattern[0]))
+		{
+			stringBuilder.Append(RegexHelper.Escape(pattern[0].ToString()));
+		}
+		else if (char.IsWhiteSpace(pattern[0]))
+		{
+			stringBuilder.Append("(^\\s*)?");
+		}
+		else
+		{
+			stringBuilder.Append("([" + RegexHelper.Escape(pattern[0].ToString()) + "])");
+		}
+		for (int index = 1; index < pattern.Length; index++)
+		{
+			char current = pattern[index];
+			string text = string.Empty;
+			if (char.IsLetter(current))
+			{
+				text = RegexHelper.Escape(current.ToString());
+			}
+			else if (!char.IsWhiteSpace(current))
+			{
+				text = @"\s*" + RegexHelper.Escape(current.ToString());
+			}
+			stringBuilder.Append("(?:" + text + ")");
+			if (char.IsLetter(current))
+			{
+				stringBuilder.Append(RegexHelper.Escape(current.ToString()));
+			}
+			else if (char.IsWhiteSpace(current))
+			{
+				stringBuilder.Append(@"\s*");
+			}
+			else
+			{
+				stringBuilder.Append("([" + RegexHelper.Escape(current.ToString()) + "])");
+			}
+		}
+		return stringBuilder.ToString();
+	}
+
+	public override string GetFindPattern(string pattern)
+	{
+		return WordPattern.BuildFindPattern(pattern);
+	}
+}
