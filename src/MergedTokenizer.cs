@@ -300,7 +300,7 @@ internal class MergedTokenizer
 	public static TextRange Parse(TextSnapshotRange range, ILexerTarget target) {
 		// Validate parameters
 		if (range.IsDeleted) throw new ArgumentException(SR.GetString(SRName.ExTextSnapshotRangeDeleted), "range");
-		if (target == null) throw new ArgumentNullException("range");
+		if (target == null) throw new ArgumentNullException("target");
 
 		ICodeDocument document = range.Snapshot.Document as ICodeDocument;
 		if (document == null) throw new ArgumentException(SR.GetString(SRName.ExTextSnapshotRequiresCodeDocument), "range");

@@ -144,7 +144,7 @@ internal class RegexNode {
 			if (isNegated) {
 				charClass.IsNegated = !charClass.IsNegated;
 			}
-			this.Text = charClass.d();
+			this.Text = charClass.ToString();
 			this.CharSet = charClass;
 		}
 	}
