@@ -36,16 +36,6 @@ namespace QuaneniaSoftware.Text.Utility
 		}
 
 		/// <summary>
-		/// Moves an item, unless the collection is read-only.
-		/// </summary>
-		/// <param name="oldIndex">The index of the item.</param>
-		/// <param name="newIndex">The index to move it to.</param>
-		protected override void MoveItem(int oldIndex, int newIndex) {
-			this.CheckWritable();
-			base.MoveItem(oldIndex, newIndex);
-		}
-
-		/// <summary>
 		/// Removes an item, unless the collection is read-only.
 		/// </summary>
 		/// <param name="index">The index of the item.</param>
