@@ -186,7 +186,7 @@ internal class RegexNode {
 
 			// Remove the suffix, if present
 			String key = this.Text;
-			if ((key != null) && (key.EndsWith("ss", StringComparison.Ordinal))) {
+			if ((key != null) && (key.EndsWith("Class", StringComparison.Ordinal))) {
 				key = key.Substring(0, key.Length - 5);
 			}
 

@@ -27,13 +27,9 @@ internal class WordPattern : PatternProviderBase
 		{
 			char current = pattern[index];
 			string text = string.Empty;
-			if (char.IsLetter(current))
+			if (!char.IsLetter(current) && !char.IsWhiteSpace(current))
 			{
-				text = RegexHelper.Escape(current.ToString());
-			}
-			else if (!char.IsWhiteSpace(current))
-			{
-				text = @"\s*" + RegexHelper.Escape(current.ToString());
+				text = @"\s*";
 			}
 			stringBuilder.Append("(?:" + text + ")");
 			if (char.IsLetter(current))

@@ -30,7 +30,7 @@ namespace QuaneniaSoftware.Text.Tests
 			Assert.Same(macro, Node(RegexNode.AtomKind, new RegexNode(RegexNode.DefaultKind, "Mine")).Parse(parser).Children[0]);
 			Assert.Equal(RegexNode.WhitespaceNode, new RegexNode(RegexNode.DefaultKind, "Macro03").Parse(parser).Kind);
 			Assert.Equal(RegexNode.AnyCharNode, new RegexNode(RegexNode.DefaultKind, "Macro15Class").Parse(null).Kind);
-			Assert.Contains("'Nope'", Assert.Throws<ArgumentException>(() => new RegexNode(RegexNode.DefaultKind, "Nope").Parse(parser)).Message);
+			Assert.Contains("'Noss'", Assert.Throws<ArgumentException>(() => new RegexNode(RegexNode.DefaultKind, "Noss").Parse(parser)).Message);
 		}
 
 		[Fact]

@@ -37,19 +37,19 @@ namespace QuaneniaSoftware.Text.Tests
 
 		[Fact]
 		public void WordPatternsFollowTheirRules() {
-			// A letter after the first is matched twice; other characters may follow white space
+			// Each character is matched once; white space matches any run of it, and may come before other characters
 			WordPattern word = new WordPattern("Word", "Word");
-			Assert.True(IsMatch(word, "ab", "abb"));
-			Assert.False(IsMatch(word, "ab", "ab"));
-			Assert.True(IsMatch(word, "a.", "a .."));
-			Assert.True(IsMatch(word, "a b", "a  bb"));
+			Assert.True(IsMatch(word, "ab", "ab"));
+			Assert.False(IsMatch(word, "ab", "abb"));
+			Assert.True(IsMatch(word, "a.", "a ."));
+			Assert.True(IsMatch(word, "a b", "a  b"));
 			Assert.False(word.RequiresCaseSensitivity);
 
 			// The first letter matches either case, the others upper case only
 			CaseSensitiveWordPattern caseSensitiveWord = new CaseSensitiveWordPattern("CaseSensitiveWord", "CaseSensitiveWord");
-			Assert.True(IsMatch(caseSensitiveWord, "ab", "aBB"));
-			Assert.True(IsMatch(caseSensitiveWord, "ab", "ABB"));
-			Assert.False(IsMatch(caseSensitiveWord, "ab", "abb"));
+			Assert.True(IsMatch(caseSensitiveWord, "ab", "aB"));
+			Assert.True(IsMatch(caseSensitiveWord, "ab", "AB"));
+			Assert.False(IsMatch(caseSensitiveWord, "ab", "ab"));
 			Assert.True(caseSensitiveWord.RequiresCaseSensitivity);
 		}
 
