@@ -176,11 +176,11 @@ internal class RegexNode {
 	/// </summary>
 	/// <param name="parser">The parser used to look up named nodes.</param>
 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
-	internal RegexNode Parse(w parser) {
+	internal RegexNode Parse(RegexParser parser) {
 		if (this.Kind == DefaultKind) {
 			// Try the parser first
 			if (parser != null) {
-				RegexNode result = parser.an(this.Text);
+				RegexNode result = parser.GetMacro(this.Text);
 				if (result != null) return result;
 			}
 

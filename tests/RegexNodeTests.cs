@@ -26,7 +26,7 @@ namespace QuaneniaSoftware.Text.Tests
 		[Fact]
 		public void ParseResolvesMacros() {
 			RegexNode macro = Literal('m');
-			w parser = new w(new Dictionary<string, RegexNode> { { "Mine", macro } });
+			RegexParser parser = new RegexParser(new Dictionary<string, RegexNode> { { "Mine", macro } });
 			Assert.Same(macro, Node(RegexNode.AtomKind, new RegexNode(RegexNode.DefaultKind, "Mine")).Parse(parser).Children[0]);
 			Assert.Equal(RegexNode.WhitespaceNode, new RegexNode(RegexNode.DefaultKind, "Macro03").Parse(parser).Kind);
 			Assert.Equal(RegexNode.AnyCharNode, new RegexNode(RegexNode.DefaultKind, "Macro15Class").Parse(null).Kind);

@@ -1,19 +1,17 @@
-#pragma warning disable CS8981 // the parser's table keeps its lower-case name
-
 using System.Collections.Generic;
 
 /// <summary>
 /// Represents the regular expression parser's table of named macros.
 /// </summary>
-internal class w {
+internal class RegexParser {
 
 	private IDictionary<string, RegexNode> macros;
 
 	/// <summary>
-	/// Initializes a new instance of the <see cref="w"/> class.
+	/// Initializes a new instance of the <see cref="RegexParser"/> class.
 	/// </summary>
 	/// <param name="macros">The macro nodes, by key.</param>
-	internal w(IDictionary<string, RegexNode> macros) {
+	internal RegexParser(IDictionary<string, RegexNode> macros) {
 		this.macros = macros;
 	}
 
@@ -22,7 +20,7 @@ internal class w {
 	/// </summary>
 	/// <param name="key">The key.</param>
 	/// <returns>The <see cref="RegexNode"/>, or <c>null</c> if none is defined.</returns>
-	internal RegexNode an(string key) {
+	internal RegexNode GetMacro(string key) {
 		RegexNode node;
 		return this.macros.TryGetValue(key, out node) ? node : null;
 	}
