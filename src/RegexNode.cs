@@ -36,22 +36,22 @@ internal class RegexNode {
 	internal const Int32 DefaultKind = 25;
 	internal const Int32 ClassRangeNode = 26;
 	internal const Int32 RepeatRangeNode = 27;
-	internal const Int32 WordBoundaryNode = 32;
-	internal const Int32 DigitNode = 33;
-	internal const Int32 HexDigitNode = 34;
-	internal const Int32 AnyCharNode = 35;
+	internal const Int32 WordNode = 32;
+	internal const Int32 NonWordNode = 33;
+	internal const Int32 AnyCharNode = 34;
+	internal const Int32 WordBoundaryNode = 35;
 	internal const Int32 AlphaNode = 36;
-	internal const Int32 NonWordNode = 37;
-	internal const Int32 WhitespaceNode = 38;
-	internal const Int32 WordNode = 39;
-	internal const Int32 NonAlphaNode = 40;
-	internal const Int32 LineTerminatorNode = 41;
-	internal const Int32 NonHexDigitNode = 42;
-	internal const Int32 NonDigitNode = 43;
-	internal const Int32 LineEndNode = 44;
-	internal const Int32 NonWhitespaceNode = 45;
-	internal const Int32 NonLineTerminatorNode = 46;
-	internal const Int32 EndNode = 47;
+	internal const Int32 NonAlphaNode = 37;
+	internal const Int32 DigitNode = 38;
+	internal const Int32 NonDigitNode = 39;
+	internal const Int32 HexDigitNode = 40;
+	internal const Int32 NonHexDigitNode = 41;
+	internal const Int32 WhitespaceNode = 42;
+	internal const Int32 NonWhitespaceNode = 43;
+	internal const Int32 LineTerminatorNode = 44;
+	internal const Int32 NonLineTerminatorNode = 45;
+	internal const Int32 LineTerminatorWhitespaceNode = 46;
+	internal const Int32 NonLineTerminatorWhitespaceNode = 47;
 	internal CaseSensitivity Sensitivity;
 	internal CharClass CharSet;
 	internal Int32 MaxCount;
@@ -192,37 +192,37 @@ internal class RegexNode {
 
 			switch (key) {
 				case "Macro00":
-					return new RegexNode(DigitNode);
+					return new RegexNode(NonWordNode);
 				case "Macro01":
-					return new RegexNode(WordBoundaryNode);
+					return new RegexNode(WordNode);
 				case "Macro02":
 					return new RegexNode(AlphaNode);
 				case "Macro03":
-					return new RegexNode(WhitespaceNode);
+					return new RegexNode(DigitNode);
 				case "Macro04":
-					return new RegexNode(NonHexDigitNode);
+					return new RegexNode(WhitespaceNode);
 				case "Macro05":
-					return new RegexNode(LineEndNode);
-				case "Macro06":
-					return new RegexNode(NonLineTerminatorNode);
-				case "Macro07":
-					return new RegexNode(NonWordNode);
-				case "Macro08":
-					return new RegexNode(WordNode);
-				case "Macro09":
-					return new RegexNode(NonWhitespaceNode);
-				case "Macro10":
-					return new RegexNode(EndNode);
-				case "Macro11":
-					return new RegexNode(NonDigitNode);
-				case "Macro12":
-					return new RegexNode(NonAlphaNode);
-				case "Macro13":
 					return new RegexNode(LineTerminatorNode);
-				case "Macro14":
+				case "Macro06":
+					return new RegexNode(LineTerminatorWhitespaceNode);
+				case "Macro07":
+					return new RegexNode(NonAlphaNode);
+				case "Macro08":
+					return new RegexNode(NonDigitNode);
+				case "Macro09":
+					return new RegexNode(NonLineTerminatorNode);
+				case "Macro10":
+					return new RegexNode(NonLineTerminatorWhitespaceNode);
+				case "Macro11":
+					return new RegexNode(NonWhitespaceNode);
+				case "Macro12":
 					return new RegexNode(HexDigitNode);
-				case "Macro15":
+				case "Macro13":
+					return new RegexNode(NonHexDigitNode);
+				case "Macro14":
 					return new RegexNode(AnyCharNode);
+				case "Macro15":
+					return new RegexNode(WordBoundaryNode);
 			}
 			throw new ArgumentException(String.Format(CultureInfo.CurrentCulture, SR.GetString(SRName.ExInvalidMacroKey), this.Text));
 		}
@@ -312,49 +312,49 @@ internal class RegexNode {
 				if ((this.MinCount != 0) && (this.Children.Count != 0)) return this.children[0].AddCharacters(charClass);
 				return false;
 
-			case WordBoundaryNode:
+			case WordNode:
 				charClass.AddRange(CharClass.Word);
 				return true;
-			case DigitNode:
+			case NonWordNode:
 				charClass.AddRange(CharClass.NonWord);
 				return true;
-			case HexDigitNode:
+			case AnyCharNode:
 				charClass.AddRange(CharClass.All);
 				return true;
 			case AlphaNode:
 				charClass.AddRange(CharClass.Alpha);
 				return true;
-			case NonWordNode:
+			case NonAlphaNode:
 				charClass.AddRange(CharClass.NonAlpha);
 				return true;
-			case WhitespaceNode:
+			case DigitNode:
 				charClass.AddRange(CharClass.Digit);
 				return true;
-			case WordNode:
+			case NonDigitNode:
 				charClass.AddRange(CharClass.NonDigit);
 				return true;
-			case NonAlphaNode:
+			case HexDigitNode:
 				charClass.AddRange(CharClass.HexDigit);
 				return true;
-			case LineTerminatorNode:
+			case NonHexDigitNode:
 				charClass.AddRange(CharClass.NonHexDigit);
 				return true;
-			case NonHexDigitNode:
+			case WhitespaceNode:
 				charClass.AddRange(CharClass.Whitespace);
 				return true;
-			case NonDigitNode:
+			case NonWhitespaceNode:
 				charClass.AddRange(CharClass.NonWhitespace);
 				return true;
-			case LineEndNode:
+			case LineTerminatorNode:
 				charClass.AddRange(CharClass.LineTerminator);
 				return true;
-			case NonWhitespaceNode:
+			case NonLineTerminatorNode:
 				charClass.AddRange(CharClass.NonLineTerminator);
 				return true;
-			case NonLineTerminatorNode:
+			case LineTerminatorWhitespaceNode:
 				charClass.AddRange(CharClass.LineTerminatorWhitespace);
 				return true;
-			case EndNode:
+			case NonLineTerminatorWhitespaceNode:
 				charClass.AddRange(CharClass.NonLineTerminatorWhitespace);
 				return true;
 

@@ -28,8 +28,8 @@ namespace QuaneniaSoftware.Text.Tests
 			RegexNode macro = Literal('m');
 			RegexParser parser = new RegexParser(new Dictionary<string, RegexNode> { { "Mine", macro } });
 			Assert.Same(macro, Node(RegexNode.AtomKind, new RegexNode(RegexNode.DefaultKind, "Mine")).Parse(parser).Children[0]);
-			Assert.Equal(RegexNode.WhitespaceNode, new RegexNode(RegexNode.DefaultKind, "Macro03").Parse(parser).Kind);
-			Assert.Equal(RegexNode.AnyCharNode, new RegexNode(RegexNode.DefaultKind, "Macro15Class").Parse(null).Kind);
+			Assert.Equal(RegexNode.DigitNode, new RegexNode(RegexNode.DefaultKind, "Macro03").Parse(parser).Kind);
+			Assert.Equal(RegexNode.WordBoundaryNode, new RegexNode(RegexNode.DefaultKind, "Macro15Class").Parse(null).Kind);
 			Assert.Contains("'Noss'", Assert.Throws<ArgumentException>(() => new RegexNode(RegexNode.DefaultKind, "Noss").Parse(parser)).Message);
 		}
 
@@ -62,11 +62,11 @@ namespace QuaneniaSoftware.Text.Tests
 
 		[Fact]
 		public void SimplifyFlattensAtomsAndMergesLiterals() {
-			RegexNode simplified = Node(RegexNode.AtomKind, Literal('a'), Node(RegexNode.AtomKind, Literal('b'), new RegexNode(RegexNode.AnyCharNode))).Simplify();
+			RegexNode simplified = Node(RegexNode.AtomKind, Literal('a'), Node(RegexNode.AtomKind, Literal('b'), new RegexNode(RegexNode.WordBoundaryNode))).Simplify();
 			Assert.Equal(2, simplified.Children.Count);
 			Assert.Equal(RegexNode.GroupStart, simplified.Children[0].Kind);
 			Assert.Equal("ab", simplified.Children[0].Text);
-			Assert.Equal(RegexNode.AnyCharNode, simplified.Children[1].Kind);
+			Assert.Equal(RegexNode.WordBoundaryNode, simplified.Children[1].Kind);
 			Assert.Equal(RegexNode.CharLiteral, Node(RegexNode.AtomKind, Literal('x')).Simplify().Kind);
 		}
 
