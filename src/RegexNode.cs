@@ -17,15 +17,15 @@ internal class RegexNode {
 	internal const Int32 CharLiteral = 1;
 	internal const Int32 NegatedCharLiteral = 2;
 	internal const Int32 CharClassNode = 3;
-	internal const Int32 GroupStart = 4;
-	internal const Int32 AlternationNode = 5;
+	internal const Int32 StringLiteral = 4;
+	internal const Int32 ZeroWidthNode = 5;
 	internal const Int32 LookaheadNode = 6;
 	internal const Int32 LookbehindNode = 7;
 	internal const Int32 AnchorNode = 8;
 	internal const Int32 QuantifierNode = 9;
 	internal const Int32 EmptyNode = 10;
-	internal const Int32 ConcatenationNode = 16;
-	internal const Int32 AtomKind = 17;
+	internal const Int32 AlternationNode = 16;
+	internal const Int32 ConcatenationNode = 17;
 	internal const Int32 NonCapturingGroup = 18;
 	internal const Int32 BackReferenceNode = 19;
 	internal const Int32 OptionalNode = 20;
@@ -33,7 +33,7 @@ internal class RegexNode {
 	internal const Int32 LazyNode = 22;
 	internal const Int32 GreedyNode = 23;
 	internal const Int32 CaptureNode = 24;
-	internal const Int32 DefaultKind = 25;
+	internal const Int32 MacroNode = 25;
 	internal const Int32 ClassRangeNode = 26;
 	internal const Int32 RepeatRangeNode = 27;
 	internal const Int32 WordNode = 32;
@@ -177,7 +177,7 @@ internal class RegexNode {
 	/// <param name="parser">The parser used to look up named nodes.</param>
 	[SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
 	internal RegexNode Parse(RegexParser parser) {
-		if (this.Kind == DefaultKind) {
+		if (this.Kind == MacroNode) {
 			// Try the parser first
 			if (parser != null) {
 				RegexNode result = parser.GetMacro(this.Text);
@@ -246,7 +246,7 @@ internal class RegexNode {
 	internal Boolean AddCharacters(CharClass charClass) {
 		switch (this.Kind) {
 			case CharLiteral:
-			case GroupStart:
+			case StringLiteral:
 				if ((this.Sensitivity == CaseSensitivity.Sensitive) || (!Char.IsLetter(this.Text[0]))) {
 					charClass.Add(this.Text[0]);
 				}
@@ -274,7 +274,7 @@ internal class RegexNode {
 				charClass.AddRange(this.CharSet);
 				return true;
 
-			case AlternationNode:
+			case ZeroWidthNode:
 			case LookaheadNode:
 			case LookbehindNode:
 			case AnchorNode:
@@ -287,7 +287,7 @@ internal class RegexNode {
 			case CaptureNode:
 				return true;
 
-			case ConcatenationNode: {
+			case AlternationNode: {
 				CharClass combinedCharClass = new CharClass();
 				foreach (RegexNode node in this.Children) {
 					if (!node.AddCharacters(combinedCharClass)) return false;
@@ -296,7 +296,7 @@ internal class RegexNode {
 				return true;
 			}
 
-			case AtomKind:
+			case ConcatenationNode:
 				foreach (RegexNode node in this.Children) {
 					if (!node.AddCharacters(charClass)) return false;
 					if (charClass.Count > 0) return true;
@@ -388,7 +388,7 @@ internal class RegexNode {
 		if (this.children != null) {
 			for (Int32 i = 0; i < this.children.Count; i++) {
 				this.children[i] = this.children[i].Simplify();
-				if ((this.Kind == AtomKind) && (this.children[i].Kind == AtomKind)) {
+				if ((this.Kind == ConcatenationNode) && (this.children[i].Kind == ConcatenationNode)) {
 					RegexNode node = this.children[i];
 					this.children.RemoveAt(i);
 					this.children.InsertRange(i, node.Children);
@@ -398,14 +398,14 @@ internal class RegexNode {
 		}
 
 		// Merge adjacent literals
-		if ((this.Kind == AtomKind) && (this.children != null) && (this.children.Count > 0)) {
+		if ((this.Kind == ConcatenationNode) && (this.children != null) && (this.children.Count > 0)) {
 			Int32 firstKind = this.children[0].Kind;
-			Boolean previousIsLiteral = ((firstKind == CharLiteral) || (firstKind == GroupStart));
+			Boolean previousIsLiteral = ((firstKind == CharLiteral) || (firstKind == StringLiteral));
 			for (Int32 i = 1; i < this.children.Count; i++) {
 				Int32 kind = this.children[i].Kind;
-				Boolean isLiteral = ((kind == CharLiteral) || (kind == GroupStart));
+				Boolean isLiteral = ((kind == CharLiteral) || (kind == StringLiteral));
 				if (previousIsLiteral && isLiteral) {
-					this.children[i - 1].Kind = GroupStart;
+					this.children[i - 1].Kind = StringLiteral;
 					this.children[i - 1].Text = this.children[i - 1].Text + this.children[i].Text;
 					this.children.RemoveAt(i);
 					i--;

@@ -27,10 +27,10 @@ namespace QuaneniaSoftware.Text.Tests
 		public void ParseResolvesMacros() {
 			RegexNode macro = Literal('m');
 			RegexParser parser = new RegexParser(new Dictionary<string, RegexNode> { { "Mine", macro } });
-			Assert.Same(macro, Node(RegexNode.AtomKind, new RegexNode(RegexNode.DefaultKind, "Mine")).Parse(parser).Children[0]);
-			Assert.Equal(RegexNode.DigitNode, new RegexNode(RegexNode.DefaultKind, "Macro03").Parse(parser).Kind);
-			Assert.Equal(RegexNode.WordBoundaryNode, new RegexNode(RegexNode.DefaultKind, "Macro15Class").Parse(null).Kind);
-			Assert.Contains("'Noss'", Assert.Throws<ArgumentException>(() => new RegexNode(RegexNode.DefaultKind, "Noss").Parse(parser)).Message);
+			Assert.Same(macro, Node(RegexNode.ConcatenationNode, new RegexNode(RegexNode.MacroNode, "Mine")).Parse(parser).Children[0]);
+			Assert.Equal(RegexNode.DigitNode, new RegexNode(RegexNode.MacroNode, "Macro03").Parse(parser).Kind);
+			Assert.Equal(RegexNode.WordBoundaryNode, new RegexNode(RegexNode.MacroNode, "Macro15Class").Parse(null).Kind);
+			Assert.Contains("'Noss'", Assert.Throws<ArgumentException>(() => new RegexNode(RegexNode.MacroNode, "Noss").Parse(parser)).Message);
 		}
 
 		[Fact]
@@ -42,10 +42,10 @@ namespace QuaneniaSoftware.Text.Tests
 			xyz.Add('x');
 			xyz.Add('z');
 			Assert.Equal("[xz]", Characters(new RegexNode(xyz, false)));
-			Assert.Equal("[a-b]", Characters(Node(RegexNode.ConcatenationNode, Literal('b'), Literal('a'))));
-			Assert.Equal("[a]", Characters(Node(RegexNode.AtomKind, Node(RegexNode.AnchorNode), Literal('a'), Literal('b'))));
+			Assert.Equal("[a-b]", Characters(Node(RegexNode.AlternationNode, Literal('b'), Literal('a'))));
+			Assert.Equal("[a]", Characters(Node(RegexNode.ConcatenationNode, Node(RegexNode.AnchorNode), Literal('a'), Literal('b'))));
 			Assert.Equal(CharClass.Alpha.ToString(), Characters(new RegexNode(RegexNode.AlphaNode)));
-			Assert.False(Node(RegexNode.AtomKind, new RegexNode(RegexNode.DefaultKind, "Macro00")).AddCharacters(new CharClass()));
+			Assert.False(Node(RegexNode.ConcatenationNode, new RegexNode(RegexNode.MacroNode, "Macro00")).AddCharacters(new CharClass()));
 			Assert.False(Literal('a').Quantify(0, 1).AddCharacters(new CharClass()));
 		}
 
@@ -61,13 +61,13 @@ namespace QuaneniaSoftware.Text.Tests
 		}
 
 		[Fact]
-		public void SimplifyFlattensAtomsAndMergesLiterals() {
-			RegexNode simplified = Node(RegexNode.AtomKind, Literal('a'), Node(RegexNode.AtomKind, Literal('b'), new RegexNode(RegexNode.WordBoundaryNode))).Simplify();
+		public void SimplifyFlattensConcatenationsAndMergesLiterals() {
+			RegexNode simplified = Node(RegexNode.ConcatenationNode, Literal('a'), Node(RegexNode.ConcatenationNode, Literal('b'), new RegexNode(RegexNode.WordBoundaryNode))).Simplify();
 			Assert.Equal(2, simplified.Children.Count);
-			Assert.Equal(RegexNode.GroupStart, simplified.Children[0].Kind);
+			Assert.Equal(RegexNode.StringLiteral, simplified.Children[0].Kind);
 			Assert.Equal("ab", simplified.Children[0].Text);
 			Assert.Equal(RegexNode.WordBoundaryNode, simplified.Children[1].Kind);
-			Assert.Equal(RegexNode.CharLiteral, Node(RegexNode.AtomKind, Literal('x')).Simplify().Kind);
+			Assert.Equal(RegexNode.CharLiteral, Node(RegexNode.ConcatenationNode, Literal('x')).Simplify().Kind);
 		}
 
 		[Fact]
