@@ -23,7 +23,7 @@ internal class SearchCaptureList : KeyedObservableCollection<ISearchCapture>, IS
 		if (collection == null) throw new ArgumentNullException("collection");
 
 		// Populate the internal collection
-		foreach (ISearchCapture scan in collection) Add(scan);
+		foreach (ISearchCapture capture in collection) Add(capture);
 
 		// Once fully built, mark the object as read-only immediately
 		//   so that it can never be changed and is thread-safe
